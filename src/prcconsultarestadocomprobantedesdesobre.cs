@@ -90,7 +90,7 @@ namespace GeneXus.Programs {
 				AV22ACKCFE = new SdtACKCFE(context);
 				AV8WS_eFactura_ConsultasCFEId.gxTpr_Tipocfe = A4FEIDDocTipoCFE;
 				AV8WS_eFactura_ConsultasCFEId.gxTpr_Serie = A5FEIDDocSerie;
-				AV8WS_eFactura_ConsultasCFEId.gxTpr_Nro = (long)(A6FEIDDocNro);
+				AV8WS_eFactura_ConsultasCFEId.gxTpr_Nro = A6FEIDDocNro;
 				AV14WS_EfacturaData.gxTpr_Xmldata = AV8WS_eFactura_ConsultasCFEId.ToXml(false, true, "CFEId", "http://dgi.gub.uy");
 				new prcdebug(context ).execute(  "1") ;
 				new prcdebug(context ).execute(  AV14WS_EfacturaData.gxTpr_Xmldata) ;
@@ -103,7 +103,7 @@ namespace GeneXus.Programs {
 					AV28GXV1 = 1;
 					while ( AV28GXV1 <= AV18WS_eFactura_ConsultasACKConsultaEnviosCFE.gxTpr_Colecciondatossobres.Count )
 					{
-						AV19WS_eFactura_ConsultasDatosSobre = ((SdtWS_eFactura_ConsultasDatosSobre)AV18WS_eFactura_ConsultasACKConsultaEnviosCFE.gxTpr_Colecciondatossobres.Item(AV28GXV1));
+						AV19WS_eFactura_ConsultasDatosSobre = AV18WS_eFactura_ConsultasACKConsultaEnviosCFE.gxTpr_Colecciondatossobres.Item(AV28GXV1);
 						new prcdebug(context ).execute(  "Token") ;
 						AV21ConsultaCFE.gxTpr_Idreceptor = AV19WS_eFactura_ConsultasDatosSobre.gxTpr_Idreceptor;
 						AV21ConsultaCFE.gxTpr_Token = AV19WS_eFactura_ConsultasDatosSobre.gxTpr_Paramconsulta.gxTpr_Token;
@@ -125,7 +125,7 @@ namespace GeneXus.Programs {
 									AV29GXV2 = 1;
 									while ( AV29GXV2 <= AV22ACKCFE.gxTpr_Ackcfe_det.Count )
 									{
-										AV23ACKCFE_Det = ((SdtACKCFE_Det)AV22ACKCFE.gxTpr_Ackcfe_det.Item(AV29GXV2));
+										AV23ACKCFE_Det = AV22ACKCFE.gxTpr_Ackcfe_det.Item(AV29GXV2);
 										new prcdebug(context ).execute(  "encuentra detalle") ;
 										/* Execute user subroutine: 'REGISTRARESTADO' */
 										S1173 ();
@@ -135,7 +135,7 @@ namespace GeneXus.Programs {
 											cleanup();
 											return;
 										}
-										AV29GXV2 = (int)(AV29GXV2+1);
+										AV29GXV2 = AV29GXV2+1;
 									}
 								}
 							}
@@ -151,7 +151,7 @@ namespace GeneXus.Programs {
 						{
 							if (true) break;
 						}
-						AV28GXV1 = (int)(AV28GXV1+1);
+						AV28GXV1 = AV28GXV1+1;
 					}
 				}
 				if (true) break;
@@ -196,7 +196,7 @@ namespace GeneXus.Programs {
 				AV31GXV3 = 1;
 				while ( AV31GXV3 <= AV23ACKCFE_Det.gxTpr_Motivosrechazocf.Count )
 				{
-					AV24MotivosRechazoCF = ((SdtACKMotivosRechazoCF)AV23ACKCFE_Det.gxTpr_Motivosrechazocf.Item(AV31GXV3));
+					AV24MotivosRechazoCF = AV23ACKCFE_Det.gxTpr_Motivosrechazocf.Item(AV31GXV3);
 					A222FERechazoGlosa = AV24MotivosRechazoCF.gxTpr_Glosa;
 					n222FERechazoGlosa = false;
 					A221FERechazoMotivo = AV24MotivosRechazoCF.gxTpr_Motivo;
@@ -207,14 +207,14 @@ namespace GeneXus.Programs {
 					if ( (pr_default.getStatus(2) == 1) )
 					{
 						context.Gx_err = 1;
-						Gx_emsg = (String)(context.GetMessage( "GXM_noupdate", ""));
+						Gx_emsg = context.GetMessage( "GXM_noupdate", "");
 					}
 					else
 					{
 						context.Gx_err = 0;
 						Gx_emsg = "";
 					}
-					AV31GXV3 = (int)(AV31GXV3+1);
+					AV31GXV3 = AV31GXV3+1;
 				}
 				pr_default.readNext(1);
 			}
