@@ -110,9 +110,7 @@ namespace GeneXus.Programs {
 						AV14WS_EfacturaData.gxTpr_Xmldata = AV21ConsultaCFE.ToXml(false, true, "ConsultaCFE", "http://cfe.dgi.gub.uy");
 						new prcdebug(context ).execute(  "3") ;
 						new prcdebug(context ).execute(  AV14WS_EfacturaData.gxTpr_Xmldata) ;
-						GXt_boolean1 = AV15error;
-						new calldgiwebservice(context ).execute(  AV11EmpresaId,  3,  AV14WS_EfacturaData, out  AV13WS_EfacturaDataResult, out  AV16errormsg, out  GXt_boolean1) ;
-						AV15error = GXt_boolean1;
+						new calldgiwebservice(context ).execute(  AV11EmpresaId,  3,  AV14WS_EfacturaData, out  AV13WS_EfacturaDataResult, out  AV16errormsg, out  AV15error) ;
 						new prcdebug(context ).execute(  "4") ;
 						new prcdebug(context ).execute(  AV13WS_EfacturaDataResult.gxTpr_Xmldata) ;
 						if ( ! AV15error )
@@ -309,7 +307,6 @@ namespace GeneXus.Programs {
 		private bool n5FEIDDocSerie ;
 		private bool n6FEIDDocNro ;
 		private bool AV15error ;
-		private bool GXt_boolean1 ;
 		private bool returnInSub ;
 		private bool AV20estadoFinal ;
 		private bool n157SobreId ;
