@@ -147,12 +147,12 @@ namespace GeneXus.Programs {
 						}
 						if ( AV20estadoFinal )
 						{
-							if (true) break;
+							break;
 						}
 						AV28GXV1 = AV28GXV1+1;
 					}
 				}
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			context.CommitDataStores( "prcConsultarEstadoComprobanteDesdeSobre");
