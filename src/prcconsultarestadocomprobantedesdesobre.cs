@@ -236,7 +236,6 @@ namespace GeneXus.Programs {
 
 		public override void initialize( )
 		{
-			scmdbuf = "";
 			P007S2_A3FECabId = new long[1] ;
 			P007S2_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
 			P007S2_A1EmpresaId = new long[1] ;
@@ -293,13 +292,11 @@ namespace GeneXus.Programs {
 		private int AV28GXV1 ;
 		private int AV29GXV2 ;
 		private int AV31GXV3 ;
-		private int GX_INS85 ;
 		private long AV11EmpresaId ;
 		private long AV12FECabId ;
 		private long A3FECabId ;
 		private long A1EmpresaId ;
 		private long A157SobreId ;
-		private string scmdbuf ;
 		private string Gx_emsg ;
 		private DateTime AV10FEFEchaAlta ;
 		private DateTime A2FEFechaAlta ;
